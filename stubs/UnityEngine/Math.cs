@@ -88,7 +88,8 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random rng = new System.Random();
+		// A fixed seed, so that a file of moves plays the same game each time.
+		static System.Random rng = new System.Random(1);
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 	}
 }
