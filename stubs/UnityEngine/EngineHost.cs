@@ -94,7 +94,7 @@ namespace UnityEngine
 			}
 		}
 
-		static IEnumerable<Component> Scripts() { return objects.ToList().Where(g => !g.dead).SelectMany(g => g.components.ToList()); }
+		static IEnumerable<Component> Scripts() { return objects.ToList().SelectMany(g => g.components.ToList()); }
 		static void Each(string message) { foreach (Component c in Scripts().Where(c => c.started)) Send(c, message); }
 
 		internal static void Send(Component c, string message, params object[] args)
