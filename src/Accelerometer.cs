@@ -18,11 +18,14 @@ public class Accelerometer : MonoBehaviour
 			}
 			if (GUI.Button (new Rect (Screen.width / 2 + 20, 1 * (Screen.height / 3) + 130, 120, 60), "<color=white><size=20>Quit</size></color>" )) {
 				pause.pauseEnabled = false;
-				// Quit must reset the static score, coins and hp, or the next run starts with old
-				// values.
+				// Quit must reset the static score, coins, hp, speed bands and shield, or the next
+				// run starts with old values.
 				ScrollingScriptFull.score = 0;
 				ScrollingScriptFull.bonus = 0;
 				HealthScript.hp = 1;
+				MoveScript.countdown = 0;
+				HealthScript.Shield = false;
+				GenerateShield.ShieldprefabRate = 10f;
 				Back = false;
 				Application.LoadLevel("Menu");
 			}

@@ -19,17 +19,19 @@ public class GameOverScript : MonoBehaviour {
 
 		GUI.backgroundColor = Color.white;
 		// Retry and Back both reset the shared statics before loading, because they outlive the
-		// scene; hp goes back to 1.
+		// scene; hp goes back to 1 and the enemies' speed bands start again.
 		if (GUI.Button (new Rect (Screen.width / 2 - 110, 1 * (Screen.height / 3) + 130, 120, 60),retryBtnTexture )) {
 			ScrollingScriptFull.score = 0;
 			ScrollingScriptFull.bonus = 0;
 			HealthScript.hp = 1;
+			MoveScript.countdown = 0;
 			Application.LoadLevel("Scene1");
 		}
 		if (GUI.Button (new Rect (Screen.width / 2 + 15, 1 * (Screen.height / 3) + 130, 120, 60),backBtnTexture )) {
 			ScrollingScriptFull.score = 0;
 			ScrollingScriptFull.bonus = 0;
 			HealthScript.hp = 1;
+			MoveScript.countdown = 0;
 			Application.LoadLevel("Menu");
 		}
 	}
@@ -44,6 +46,7 @@ public class GameOverScript : MonoBehaviour {
 			ScrollingScriptFull.score = 0;
 			ScrollingScriptFull.bonus = 0;
 			HealthScript.hp = 1;
+			MoveScript.countdown = 0;
 			Application.LoadLevel("Menu");
 		}
 	}

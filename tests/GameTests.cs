@@ -245,11 +245,18 @@ public class GameTests
 		Frames(2);
 		Assert.True(ScrollingScriptFull.score > score);
 		Assert.True(At("Car").x > 0);
+		Touch("Shield");
 		Press();
 		Frames(1);
 		Click("Quit");
 		Assert.Equal("Menu", EngineHost.scene);
 		Assert.Equal(0, ScrollingScriptFull.score);
+		// The next game starts without the shield, and shields spawn again.
+		Frames(1);
+		Click("play");
+		Frames(52);
+		Assert.False(Shows("shield"));
+		Assert.NotNull(Find("Shield(Clone)"));
 	}
 
 	[Fact]
@@ -289,6 +296,21 @@ public class GameTests
 		ScrollingScriptFull.score = 1500;
 		Frames(3);
 		Assert.Equal(-5.5f, Find("Coin(Clone)").GetComponent<Rigidbody2D>().velocity.y);
+		Assert.Equal(-7.5f, Find("EnemyCar(Clone)").GetComponent<Rigidbody2D>().velocity.y);
+		// After a crash and Retry, and after Quit from the pause box, the bands step up again.
+		Touch("EnemyCar");
+		Frames(205);
+		Click("retry");
+		Frames(52);
+		ScrollingScriptFull.score = 1500;
+		Frames(3);
+		Assert.Equal(-7.5f, Find("EnemyCar(Clone)").GetComponent<Rigidbody2D>().velocity.y);
+		Press();
+		Frames(1);
+		Click("Quit");
+		Play(52);
+		ScrollingScriptFull.score = 1500;
+		Frames(3);
 		Assert.Equal(-7.5f, Find("EnemyCar(Clone)").GetComponent<Rigidbody2D>().velocity.y);
 	}
 }
