@@ -292,25 +292,25 @@ public class GameTests
 	[Fact]
 	public void MovingThingsSpeedUpByScoreBandAndEnemiesOncePerBand()
 	{
+		void EnemiesStepUpAt1500()
+		{
+			ScrollingScriptFull.score = 1500;
+			Frames(3);
+			Assert.Equal(-7.5f, Find("EnemyCar(Clone)").GetComponent<Rigidbody2D>().velocity.y);
+		}
 		Play(52);
-		ScrollingScriptFull.score = 1500;
-		Frames(3);
+		EnemiesStepUpAt1500();
 		Assert.Equal(-5.5f, Find("Coin(Clone)").GetComponent<Rigidbody2D>().velocity.y);
-		Assert.Equal(-7.5f, Find("EnemyCar(Clone)").GetComponent<Rigidbody2D>().velocity.y);
 		// After a crash and Retry, and after Quit from the pause box, the bands step up again.
 		Touch("EnemyCar");
 		Frames(205);
 		Click("retry");
 		Frames(52);
-		ScrollingScriptFull.score = 1500;
-		Frames(3);
-		Assert.Equal(-7.5f, Find("EnemyCar(Clone)").GetComponent<Rigidbody2D>().velocity.y);
+		EnemiesStepUpAt1500();
 		Press();
 		Frames(1);
 		Click("Quit");
 		Play(52);
-		ScrollingScriptFull.score = 1500;
-		Frames(3);
-		Assert.Equal(-7.5f, Find("EnemyCar(Clone)").GetComponent<Rigidbody2D>().velocity.y);
+		EnemiesStepUpAt1500();
 	}
 }
