@@ -37,8 +37,8 @@ public class GameOverScript : MonoBehaviour {
 	}
 
 	void Start(){
-		// -1 keeps the screen from dimming while this scene is open.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen from dimming while this scene is open.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	void Update(){

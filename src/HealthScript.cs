@@ -21,7 +21,7 @@ public class HealthScript : MonoBehaviour
 
 	void Start()
 	{
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	// Update is called once per frame

@@ -25,7 +25,7 @@ public class MenuScript : MonoBehaviour
 	}
 
 	void Start(){
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	void Update(){
