@@ -31,7 +31,7 @@ public class HealthScript : MonoBehaviour
 
 	}
 
-	void call()
+	void WaitForGameOver()
 	{
 		transform.parent.gameObject.AddComponent<WaitScript> ();
 		
@@ -77,7 +77,7 @@ public class HealthScript : MonoBehaviour
 				if (!Shield)
 				{
 					Destroy(gameObject);
-					call();
+					WaitForGameOver();
 					hp = 0;
 				}
 				else {
