@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class SplashScreenScript : MonoBehaviour {
     /// <summary>
-    /// Time shadows UnityEngine.Time here. Both fields count frames.
+    /// Both fields count frames.
     /// </summary>
-    int Time, Loading;
+    int Progress, Loading;
 
     void OnGUI()
     {
         GUI.color = Color.white;
-        GUILayout.Label("<size=16> Loading: </size>" + Time.ToString()+"...");
+        GUILayout.Label("<size=16> Loading: </size>" + Progress.ToString()+"...");
     }
 
     /// <summary>
@@ -18,7 +18,7 @@ public class SplashScreenScript : MonoBehaviour {
     void Update() {
 
         Loading++;
-        if (Time < 100) { Time++; }
+        if (Progress < 100) { Progress++; }
         if (Loading >= 130)
         {
             Application.LoadLevel("Menu");
