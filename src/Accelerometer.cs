@@ -23,7 +23,7 @@ public class Accelerometer : MonoBehaviour
 				ScrollingScriptFull.score = 0;
 				ScrollingScriptFull.bonus = 0;
 				HealthScript.hp = 1;
-				MoveScript.countdown = 0;
+				MoveScript.lastBoostedBand = 0;
 				HealthScript.Shield = false;
 				GenerateShield.ShieldprefabRate = 10f;
 				Back = false;

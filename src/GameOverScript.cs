@@ -24,14 +24,14 @@ public class GameOverScript : MonoBehaviour {
 			ScrollingScriptFull.score = 0;
 			ScrollingScriptFull.bonus = 0;
 			HealthScript.hp = 1;
-			MoveScript.countdown = 0;
+			MoveScript.lastBoostedBand = 0;
 			Application.LoadLevel("Scene1");
 		}
 		if (GUI.Button (new Rect (Screen.width / 2 + 15, 1 * (Screen.height / 3) + 130, 120, 60),backBtnTexture )) {
 			ScrollingScriptFull.score = 0;
 			ScrollingScriptFull.bonus = 0;
 			HealthScript.hp = 1;
-			MoveScript.countdown = 0;
+			MoveScript.lastBoostedBand = 0;
 			Application.LoadLevel("Menu");
 		}
 	}
@@ -46,7 +46,7 @@ public class GameOverScript : MonoBehaviour {
 			ScrollingScriptFull.score = 0;
 			ScrollingScriptFull.bonus = 0;
 			HealthScript.hp = 1;
-			MoveScript.countdown = 0;
+			MoveScript.lastBoostedBand = 0;
 			Application.LoadLevel("Menu");
 		}
 	}

@@ -15,7 +15,7 @@ public class MoveScript : MonoBehaviour
 	/// Shared across all instances: it records the last score band whose speed step was applied, so
 	/// each step runs once per game for enemy objects.
 	/// </summary>
-	public static int countdown;
+	public static int lastBoostedBand;
 	public bool isEnemyShot;
     private Vector2 movement;
     // Use this for initialization
@@ -33,301 +33,301 @@ public class MoveScript : MonoBehaviour
 				// Speed grows in 1000 point bands. Coins, shields and hurdles get a fixed speed
 				// per band, 0.5 higher each band, from 5.5 up to 26 above 41000. Other objects add
 				// a step to their own speed, 2.5 in early bands rising to 5 later, guarded by
-				// countdown.
+				// lastBoostedBand.
 				if (ScrollingScriptFull.score > 1000 && ScrollingScriptFull.score < 2000) {
 						
-						// Because countdown is static, only the first enemy to update in a new
+						// Because lastBoostedBand is static, only the first enemy to update in a new
 						// band gets the boost; others keep their prefab speed.
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 5.5f);
-						else if (countdown == 0)
+						else if (lastBoostedBand == 0)
 						{
 								// Example: an enemy at speed 5 reaching the 1000 band moves at
 								// 7.5.
 								speed.y += 2.5f;
-								countdown = 1;
+								lastBoostedBand = 1;
 						}
 				} else if (ScrollingScriptFull.score > 2000 && ScrollingScriptFull.score < 3000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 6f);
-						else if (countdown == 1) {
+						else if (lastBoostedBand == 1) {
 								speed.y += 2.5f;
-								countdown = 2;
+								lastBoostedBand = 2;
 						}
 				} else if (ScrollingScriptFull.score > 3000 && ScrollingScriptFull.score < 4000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 6.5f);
-						else if (countdown == 2)
+						else if (lastBoostedBand == 2)
 						{
 								speed.y += 2.5f;
-								countdown = 3;
+								lastBoostedBand = 3;
 						}
 				} else if (ScrollingScriptFull.score > 4000 && ScrollingScriptFull.score < 5000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 7f);
-						else if (countdown == 3)
+						else if (lastBoostedBand == 3)
 						{
 								speed.y += 2.5f;
-								countdown = 4;
+								lastBoostedBand = 4;
 						}
 				} else if (ScrollingScriptFull.score > 5000 && ScrollingScriptFull.score < 6000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 7.5f);
-						else if (countdown == 4)
+						else if (lastBoostedBand == 4)
 						{
 								speed.y += 3f;
-								countdown = 5;
+								lastBoostedBand = 5;
 						}
 				} else if (ScrollingScriptFull.score > 6000 && ScrollingScriptFull.score < 7000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 8f);
-						else if (countdown == 5)
+						else if (lastBoostedBand == 5)
 						{
 								speed.y += 3f;
-								countdown = 6;
+								lastBoostedBand = 6;
 						}
 				} else if (ScrollingScriptFull.score > 7000 && ScrollingScriptFull.score < 8000) {
 						if (isHurdle || isCoin || isShield)
 						{
 								speed = new Vector2 (0, 8.5f);
 						}
-						else if(countdown == 6)
+						else if(lastBoostedBand == 6)
 						{
 								speed.y += 3f;
-								countdown = 7;
+								lastBoostedBand = 7;
 						}
 				} else if (ScrollingScriptFull.score > 8000 && ScrollingScriptFull.score < 9000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 9f);
-						else if (countdown == 7)
+						else if (lastBoostedBand == 7)
 						{
 								speed.y += 3f;
-								countdown = 8;
+								lastBoostedBand = 8;
 						}
 				} 
 				else if (ScrollingScriptFull.score > 9000 && ScrollingScriptFull.score < 10000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 9.5f);
-						else if (countdown == 8)
+						else if (lastBoostedBand == 8)
 						{
 								speed.y += 3f;
-								countdown = 9;
+								lastBoostedBand = 9;
 						}
 				}
 				else if (ScrollingScriptFull.score > 10000 && ScrollingScriptFull.score < 11000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 10f);
-						else if (countdown == 9)
+						else if (lastBoostedBand == 9)
 						{
 								speed.y += 3f;
-								countdown = 10;
+								lastBoostedBand = 10;
 						}
 				}
 				else if (ScrollingScriptFull.score > 11000 && ScrollingScriptFull.score < 12000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 10.5f);
-						else if (countdown == 10)
+						else if (lastBoostedBand == 10)
 						{
 								speed.y += 3f;
-								countdown = 11;
+								lastBoostedBand = 11;
 						}
 				}
 				else if (ScrollingScriptFull.score > 12000 && ScrollingScriptFull.score < 13000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 11f);
-						else if (countdown == 11)
+						else if (lastBoostedBand == 11)
 						{
 								speed.y += 3f;
-								countdown = 12;
+								lastBoostedBand = 12;
 						}
 				}
 				else if (ScrollingScriptFull.score > 13000 && ScrollingScriptFull.score < 14000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 11.5f);
-						else if (countdown == 12)
+						else if (lastBoostedBand == 12)
 						{
 								speed.y += 3f;
-								countdown = 13;
+								lastBoostedBand = 13;
 						}
 				}
 				else if (ScrollingScriptFull.score > 14000 && ScrollingScriptFull.score < 15000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 12f);
-						else if (countdown == 13)
+						else if (lastBoostedBand == 13)
 						{
 								speed.y += 3f;
-								countdown = 14;
+								lastBoostedBand = 14;
 						}
 				}
 				else if (ScrollingScriptFull.score > 15000 && ScrollingScriptFull.score < 16000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 12.5f);
-						else if (countdown == 14)
+						else if (lastBoostedBand == 14)
 						{
 								speed.y += 3.5f;
-								countdown = 15;
+								lastBoostedBand = 15;
 						}
 				}
 				else if (ScrollingScriptFull.score > 16000 && ScrollingScriptFull.score < 17000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 13f);
-						else if (countdown == 15)
+						else if (lastBoostedBand == 15)
 						{
 								speed.y += 3.5f;
-								countdown = 16;
+								lastBoostedBand = 16;
 						}
 				}
 				else if (ScrollingScriptFull.score > 17000 && ScrollingScriptFull.score < 18000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 13.5f);
-						else if (countdown == 16)
+						else if (lastBoostedBand == 16)
 						{
 								speed.y += 3.5f;
-								countdown = 17;
+								lastBoostedBand = 17;
 						}
 				}
 				else if (ScrollingScriptFull.score > 18000 && ScrollingScriptFull.score < 19000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 14f);
-						else if (countdown == 17)
+						else if (lastBoostedBand == 17)
 						{
 								speed.y += 4f;
-								countdown = 18;
+								lastBoostedBand = 18;
 						}
 				}
 				else if (ScrollingScriptFull.score > 19000 && ScrollingScriptFull.score < 20000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 14.5f);
-						else if (countdown == 18)
+						else if (lastBoostedBand == 18)
 						{
 								speed.y += 4f;
-								countdown = 19;
+								lastBoostedBand = 19;
 						}
 				}
 				else if (ScrollingScriptFull.score > 20000 && ScrollingScriptFull.score < 21000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 15f);
-						else if (countdown == 19)
+						else if (lastBoostedBand == 19)
 						{
 								speed.y += 4f;
-								countdown = 20;
+								lastBoostedBand = 20;
 						}
 				}
 				else if (ScrollingScriptFull.score > 21000 && ScrollingScriptFull.score < 22000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 15.5f);
-						else if (countdown == 20)
+						else if (lastBoostedBand == 20)
 						{
 								speed.y += 4.5f;
-								countdown = 21;
+								lastBoostedBand = 21;
 						}
 				}
 				else if (ScrollingScriptFull.score > 22000 && ScrollingScriptFull.score < 23000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 16f);
-						else if (countdown == 21)
+						else if (lastBoostedBand == 21)
 						{
 								speed.y += 4.5f;
-								countdown = 22;
+								lastBoostedBand = 22;
 						}
 				}
 				else if (ScrollingScriptFull.score > 23000 && ScrollingScriptFull.score < 24000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 16.5f);
-						else if (countdown == 22)
+						else if (lastBoostedBand == 22)
 						{
 								speed.y += 4.5f;
-								countdown = 23;
+								lastBoostedBand = 23;
 						}
 				}
 				else if (ScrollingScriptFull.score > 24000 && ScrollingScriptFull.score < 25000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 17f);
-						else if (countdown == 23)
+						else if (lastBoostedBand == 23)
 						{
 								speed.y += 4.5f;
-								countdown = 24;
+								lastBoostedBand = 24;
 						}
 				}
 				else if (ScrollingScriptFull.score > 25000 && ScrollingScriptFull.score < 26000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 17.5f);
-						else if (countdown == 24)
+						else if (lastBoostedBand == 24)
 						{
 								speed.y += 4.5f;
-								countdown = 25;
+								lastBoostedBand = 25;
 						}
 				}
 				else if (ScrollingScriptFull.score > 26000 && ScrollingScriptFull.score < 27000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 18f);
-						else if (countdown == 25)
+						else if (lastBoostedBand == 25)
 						{
 								speed.y += 5f;
-								countdown = 26;
+								lastBoostedBand = 26;
 						}
 				}
 				else if (ScrollingScriptFull.score > 27000 && ScrollingScriptFull.score < 28000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 18.5f);
-						else if (countdown == 26)
+						else if (lastBoostedBand == 26)
 						{
 								speed.y += 5f;
-								countdown = 27;
+								lastBoostedBand = 27;
 						}
 				}
 				else if (ScrollingScriptFull.score > 28000 && ScrollingScriptFull.score < 29000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 19f);
-						else if (countdown == 27)
+						else if (lastBoostedBand == 27)
 						{
 								speed.y += 5f;
-								countdown = 28;
+								lastBoostedBand = 28;
 						}
 				}
 				else if (ScrollingScriptFull.score > 29000 && ScrollingScriptFull.score < 30000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 19.5f);
-						else if (countdown == 28)
+						else if (lastBoostedBand == 28)
 						{
 								speed.y += 5f;
-								countdown = 29;
+								lastBoostedBand = 29;
 						}
 				}
 				else if (ScrollingScriptFull.score > 30000 && ScrollingScriptFull.score < 31000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 20f);
-						else if (countdown == 29)
+						else if (lastBoostedBand == 29)
 						{
 								speed.y += 5f;
-								countdown = 30;
+								lastBoostedBand = 30;
 						}
 				}
 				else if (ScrollingScriptFull.score > 31000 && ScrollingScriptFull.score < 32000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 20.5f);
-						else if (countdown == 30)
+						else if (lastBoostedBand == 30)
 						{
 								speed.y += 5f;
-								countdown = 31;
+								lastBoostedBand = 31;
 						}
 				}
 				else if (ScrollingScriptFull.score > 32000 && ScrollingScriptFull.score < 33000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 21f);
-						else if (countdown == 31)
+						else if (lastBoostedBand == 31)
 						{
 								speed.y += 5f;
-								countdown = 32;
+								lastBoostedBand = 32;
 						}
 				}
 				else if (ScrollingScriptFull.score > 33000 && ScrollingScriptFull.score < 34000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 21.5f);
-						else if (countdown == 32)
+						else if (lastBoostedBand == 32)
 						{
 								speed.y += 5f;
-								countdown = 33;
+								lastBoostedBand = 33;
 						}
 
 
@@ -335,19 +335,19 @@ public class MoveScript : MonoBehaviour
 				else if (ScrollingScriptFull.score > 34000 && ScrollingScriptFull.score < 35000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 22f);
-						else if (countdown == 33)
+						else if (lastBoostedBand == 33)
 						{
 								speed.y += 5f;
-								countdown = 34;
+								lastBoostedBand = 34;
 						}
 				}
 				else if (ScrollingScriptFull.score > 35000 && ScrollingScriptFull.score < 36000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 22.5f);
-						else if (countdown == 34)
+						else if (lastBoostedBand == 34)
 						{
 								speed.y += 5f;
-								countdown = 35;
+								lastBoostedBand = 35;
 						}
 
 
@@ -355,58 +355,58 @@ public class MoveScript : MonoBehaviour
 				else if (ScrollingScriptFull.score > 36000 && ScrollingScriptFull.score < 37000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 23f);
-						else if (countdown == 35)
+						else if (lastBoostedBand == 35)
 						{
 								speed.y += 5f;
-								countdown = 36;
+								lastBoostedBand = 36;
 						}
 				}
 				else if (ScrollingScriptFull.score > 37000 && ScrollingScriptFull.score < 38000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 23.5f);
 
-						else if (countdown == 36)
+						else if (lastBoostedBand == 36)
 						{
 								speed.y += 5f;
-								countdown = 37;
+								lastBoostedBand = 37;
 						}
 
 				}
 				else if (ScrollingScriptFull.score > 38000 && ScrollingScriptFull.score < 39000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 24f);
-						else if (countdown == 37)
+						else if (lastBoostedBand == 37)
 						{
 								speed.y += 5f;
-								countdown = 38;
+								lastBoostedBand = 38;
 						}
 				}
 				else if (ScrollingScriptFull.score > 39000 && ScrollingScriptFull.score < 40000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 24.5f);
 
-						else if (countdown == 38)
+						else if (lastBoostedBand == 38)
 						{
 								speed.y += 5f;
-								countdown = 39;
+								lastBoostedBand = 39;
 						}
 				}
 				else if (ScrollingScriptFull.score > 40000 && ScrollingScriptFull.score < 41000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 25f);
-						else if (countdown == 39)
+						else if (lastBoostedBand == 39)
 						{
 								speed.y += 5f;
-								countdown = 40;
+								lastBoostedBand = 40;
 						}
 				}
 				else if (ScrollingScriptFull.score > 41000) {
 						if (isHurdle || isCoin || isShield)
 								speed = new Vector2 (0, 26f);
-						else if (countdown == 40)
+						else if (lastBoostedBand == 40)
 						{
 								speed.y += 5f;
-								countdown = 41;
+								lastBoostedBand = 41;
 						}
 				}
 

@@ -20,7 +20,7 @@ public class GameTests
 		ScrollingScriptFull.pause = HealthScript.Shield = EngineHost.quit = pause.pauseEnabled = Accelerometer.Back = false;
 		HealthScript.hp = 1;
 		GenerateShield.ShieldprefabRate = 10;
-		MoveScript.countdown = 0;
+		MoveScript.lastBoostedBand = 0;
 		Time.timeScale = 1;
 		Input.acceleration = Vector3.zero;
 		EngineHost.Axis("Horizontal", 0);
